@@ -1013,7 +1013,7 @@ public class SystemInfoBridge
     {
         try
         {
-            IntPtr funcaddr = GetCommand(1646617732);
+            IntPtr funcaddr = GetCommand(1646617733);
             GetAdapterBusWidthProc getadapterbuswidth = (GetAdapterBusWidthProc)Marshal.GetDelegateForFunctionPointer(funcaddr,
                 typeof(GetAdapterBusWidthProc));
 
