@@ -30,14 +30,15 @@ public class BridgeTests
     public void Processors()
     {
         SystemInfoBridge bridge = Profile.Open(
-            "1947362951=2", "842334278:0=4", "842334278:1=8", "-1795095480:1=3", "1669943385:1:3=2400",
+            "1947362951=2", "842334278:0=4", "842334278:1=8", "842334279:1=16", "-1795095480:1=3", "1669943385:1:3=2400",
             "92297075:1:3:1=7", "540083825:0=Intel Core i7, 8 cores", "540083825:1=AMD Ryzen 9",
             "597129509:1=65.5", "54994264:1:2=4200.5", "2169833777:0:5=1", "2484496133:0=1,0",
             "59200312:1=1,1", "875829538:0:2:3=4,262144", "309355305:0:2:3=8,64", "285308528:1=16779271");
 
         Assert.Equal(2, bridge.GetProcessorCount());
         Assert.Equal(4, bridge.GetIntIndexA(0));
-        Assert.Equal(8, bridge.GetIntIndexE(1));
+        Assert.Equal(8, bridge.GetIntIndexA(1));
+        Assert.Equal(16, bridge.GetIntIndexE(1));
         Assert.Equal(3, bridge.GetIntIndexG(1));
         Assert.Equal(-1, bridge.GetIntIndexG(0));
         Assert.Equal(2400, bridge.GetIntPairA(1, 3));

@@ -466,7 +466,7 @@ public class SystemInfoBridge
     public int GetIntIndexE(int procIndex)
     {
         Type type = typeof(GetIntProcIndexB);
-        int commandCode = 842334278;
+        int commandCode = 842334279;
         object[] parameters = new object[] { procIndex };
         return (int)SendCommand(type, (uint)commandCode, parameters);
     }
