@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 public class SysInfoException : Exception
 {
     public SysInfoException(uint code) :
-        base(string.Format(("Server code: 0x{0:X8}"), code))
+        base(string.Format("Server code: 0x{0:X8}", code))
     {
 
     }

@@ -254,12 +254,12 @@ public class SystemInfoBridge
     public const int ConstSixtyFour = 64;
     public const int ConstEighty = 80;
 
-    [DllImport("cpuidsdk.dll", EntryPoint = ("QueryInterface"))]
+    [DllImport("cpuidsdk.dll", EntryPoint = "QueryInterface")]
     protected static extern IntPtr QueryInterface(uint interface_id);
 
     protected IntPtr Handle = IntPtr.Zero;
     public static int ErrorResult = -1;
-    public static float ErrorValue = (float)-1.0;
+    public static float ErrorValue = -1.0f;
 
     public bool IsPositive(float value)
     {
@@ -465,50 +465,32 @@ public class SystemInfoBridge
 
     public int GetIntIndexE(int procIndex)
     {
-        Type type = typeof(GetIntProcIndexB);
-        int commandCode = 842334279;
-        object[] parameters = new object[] { procIndex };
-        return (int)SendCommand(type, (uint)commandCode, parameters);
+        return (int)SendCommand(typeof(GetIntProcIndexB), 842334279u, procIndex);
     }
 
     public int GetIntIndexF(int procIndex)
     {
-        Type type = typeof(GetIntProcIndexC);
-        int commandCode = 126191456;
-        object[] parameters = new object[] { procIndex };
-        return (int)SendCommand(type, (uint)commandCode, parameters);
+        return (int)SendCommand(typeof(GetIntProcIndexC), 126191456u, procIndex);
     }
 
     public int GetIntIndexG(int procIndex)
     {
-        Type type = typeof(GetIntProcIndexD);
-        int commandCode = -1795095480;
-        object[] parameters = new object[] { procIndex };
-        return (int)SendCommand(type, (uint)commandCode, parameters);
+        return (int)SendCommand(typeof(GetIntProcIndexD), 2499871816u, procIndex);
     }
 
     public int GetIntIndexH(int procIndex)
     {
-        Type type = typeof(GetIntProcIndexE);
-        int commandCode = -1742632679;
-        object[] parameters = new object[] { procIndex };
-        return (int)SendCommand(type, (uint)commandCode, parameters);
+        return (int)SendCommand(typeof(GetIntProcIndexE), 2552334617u, procIndex);
     }
 
     public int GetIntIndexI(int procIndex)
     {
-        Type type = typeof(GetIntIndexProc);
-        int commandCode = 156783461;
-        object[] parameters = new object[] { procIndex };
-        return (int)SendCommand(type, (uint)commandCode, parameters);
+        return (int)SendCommand(typeof(GetIntIndexProc), 156783461u, procIndex);
     }
 
     public int GetIntIndexJ(int procIndex)
     {
-        Type type = typeof(GetIntIndexProcB);
-        int commandCode = -2129460199;
-        object[] parameters = new object[] { procIndex };
-        return (int)SendCommand(type, (uint)commandCode, parameters);
+        return (int)SendCommand(typeof(GetIntIndexProcB), 2165507097u, procIndex);
     }
 
     public int GetSupportPair(int procIndex, out bool supported, out bool enabled)
@@ -536,10 +518,7 @@ public class SystemInfoBridge
 
     public float GetFloatIndexC(int procIndex)
     {
-        Type type = typeof(GetFloatIndexProcB);
-        int commandCode = 305665079;
-        object[] parameters = new object[] { procIndex };
-        return (float)SendCommand(type, (uint)commandCode, parameters);
+        return (float)SendCommand(typeof(GetFloatIndexProcB), 305665079, procIndex);
     }
 
     public int GetIntValueA()
@@ -595,10 +574,7 @@ public class SystemInfoBridge
 
     public float ComputeFrequency(float fsb, float cpuClockMultiplier)
     {
-        Type type = typeof(GetFrequencyProc);
-        int commandCode = 151597352;
-        object[] parameters = new object[] { fsb, cpuClockMultiplier };
-        return (float)SendCommand(type, (uint)commandCode, parameters);
+        return (float)SendCommand(typeof(GetFrequencyProc), 151597352, fsb, cpuClockMultiplier);
     }
 
     public string GetTextValueA()
@@ -980,8 +956,7 @@ public class SystemInfoBridge
             GetAdapterTypeProc getadaptertype = (GetAdapterTypeProc)Marshal.GetDelegateForFunctionPointer(funcaddr,
                 typeof(GetAdapterTypeProc));
 
-            int condition;
-            condition = getadaptertype(Handle, adapterIndex, ref type);
+            int condition = getadaptertype(Handle, adapterIndex, ref type);
 
             return (condition == 1);
         }
@@ -1047,11 +1022,9 @@ public class SystemInfoBridge
             GetTextProcN gettext = (GetTextProcN)Marshal.GetDelegateForFunctionPointer(funcaddr,
                 typeof(GetTextProcN));
 
-            IntPtr intPtr;
+            IntPtr intPtr = gettext(Handle);
 
-            intPtr = gettext(Handle);
-
-            string str = Marshal.PtrToStringAnsi((intPtr));
+            string str = Marshal.PtrToStringAnsi(intPtr);
             Marshal.FreeBSTR(intPtr);
 
             return str;
@@ -1072,14 +1045,7 @@ public class SystemInfoBridge
 
             int condition = getadapterbus(Handle, adapterIndex, ref busType, ref multiVpu);
 
-            if (condition == 1)
-            {
-                return true;
-            }
-            else
-            {
-                return false;
-            }
+            return (condition == 1);
         }
         catch
         {
@@ -1244,8 +1210,7 @@ public class SystemInfoBridge
             if (strPtr == IntPtr.Zero)
                 return null;
 
-            string result = Marshal.PtrToStringAnsi(strPtr);
-            return result;
+            return Marshal.PtrToStringAnsi(strPtr);
         }
         finally
         {
@@ -1269,8 +1234,7 @@ public class SystemInfoBridge
                         result = "File not signed";
                         break;
                     default:
-                        result = "Win32 error ";
-                        result += extended_error_code;
+                        result = "Win32 error " + extended_error_code;
                         break;
                 }
                 break;
