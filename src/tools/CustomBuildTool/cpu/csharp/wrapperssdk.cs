@@ -900,7 +900,7 @@ public class SystemInfoBridge
 
     public string GetTextIndexK(int adapterIndex)
     {
-        return SendCommand_StringResult(typeof(GetHandleAdapterProc), 912266373, adapterIndex);
+        return SendCommand_StringResult(typeof(GetTextAdapterProcB), 912266373, adapterIndex);
     }
 
     public int GetIntIndexO(int adapterIndex)
@@ -915,7 +915,7 @@ public class SystemInfoBridge
 
     public string GetTextPairA(int adapterIndex, int perfLevel)
     {
-        return SendCommand_StringResult(typeof(GetHandlePerfProc), 1954546742, adapterIndex, perfLevel);
+        return SendCommand_StringResult(typeof(GetTextPerfProc), 1954546742, adapterIndex, perfLevel);
     }
 
     public float GetFloatTripleA(int perfLevel, int adapterIndex, int domain)
@@ -1345,10 +1345,10 @@ public class SystemInfoBridge
 
     private delegate int GetIntProcJ(IntPtr objptr);
     private delegate int InitializeProc(IntPtr objptr, string dllPath, string dllFilename, int configFlag, ref int errorCode, ref int extendedErrorCode);
-    private delegate IntPtr GetHandleAdapterProc(IntPtr objptr, int adapterIndex);
+    private delegate IntPtr GetTextAdapterProcB(IntPtr objptr, int adapterIndex);
     private delegate int GetIntAdapterProcB(IntPtr objptr, int adapterIndex);
     private delegate int GetIntAdapterProcC(IntPtr objptr, int adapterIndex);
-    private delegate IntPtr GetHandlePerfProc(IntPtr objptr, int adapterIndex, int perfLevel);
+    private delegate IntPtr GetTextPerfProc(IntPtr objptr, int adapterIndex, int perfLevel);
     private delegate float GetFloatPerfProc(IntPtr objptr, int perfLevel, int adapterIndex, int domain);
     private delegate float GetFloatPerfProcB(IntPtr objptr, int perfLevel, int adapterIndex, int domain);
     private delegate float GetFloatAdapterProc(IntPtr objptr, int adapterIndex, int domain);
