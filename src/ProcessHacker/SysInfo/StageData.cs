@@ -105,7 +105,11 @@ public class StageData
    
    #region SubClasses
    public StageData()
-    {this.Objects = new StageData.StageObject[0];}public class StageObject
+   {
+      this.Objects = new StageData.StageObject[0];
+   }
+
+   public class StageObject
    {
       private string kind;
       public string Kind 
